@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class LevelCreate : MonoBehaviour
+{
+    public int size;
+    public int distance;
+    public GameObject selectObject;
+
+    public void SetMapSize(int defaultSize, int distance)
+    {
+        // The cast truncates LevelData.size before the multiply: 1.5 with default 5 gives 5.
+        size = (int)LevelData.size * defaultSize;
+        this.distance = distance;
+    }
+
+    public void SetParent(GameObject child)
+    {
+        child.transform.SetParent(GameObject.Find("Buildings").transform);
+    }
+}

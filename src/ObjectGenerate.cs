@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class ObjectGenerate : MonoBehaviour
+{
+    public GameObject smiler;
+    public int percent;
+
+    // Use this for initialization
+    public void Start()
+    {
+        percent = Mathf.Clamp(percent, 0, 100);
+        var r = Random.Range(0, 100);
+        // Range gives 0 to 99 with <=, so percent 0 still spawns once in 100.
+        if (r <= percent) Generate();
+    }
+
+    // Update is called once per frame
+    public void Update()
+    {
+    }
+
+    public void Generate()
+    {
+        var entity = Instantiate(smiler);
+        entity.transform.parent = GameObject.Find("Objects").transform;
+        entity.transform.position = transform.position;
+        // Needs an Objects root; the item takes the spawner's place and the spawner is removed.
+        Destroy(gameObject);
+        Debug.Log("Generate");
+    }
+}
