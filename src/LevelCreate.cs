@@ -8,8 +8,8 @@ public class LevelCreate : MonoBehaviour
 
     public void SetMapSize(int defaultSize, int distance)
     {
-        // The cast truncates LevelData.size before the multiply: 1.5 with default 5 gives 5.
-        size = (int)LevelData.size * defaultSize;
+        // The product is cut, not the fraction: 1.5 with default 5 gives 7.
+        size = (int)(LevelData.size * defaultSize);
         this.distance = distance;
     }
 

@@ -42,7 +42,7 @@ public class PlayerControlMoveOnPC
         // Jump only when grounded and Space is held.
         if (info.move.isGrounded && Input.GetKey(KeyCode.Space))
         {
-            info.move.SimpleMove(info.gameObject.transform.up * info.attribute.jumpSpeed * Time.deltaTime);
+            info.move.Move(info.gameObject.transform.up * info.attribute.jumpSpeed * Time.deltaTime);
             Debug.Log("Jump");
         }
     }

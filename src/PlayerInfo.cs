@@ -71,10 +71,6 @@ public class PlayerInfo : MonoBehaviour
     
     private void Awake()
     {
-        // This writes the static default into the serialized attribute before that field is
-        // replaced with a new PlayerAttribute below, so the value set here lands on the replaced
-        // instance.
-        attribute.sensitivity = PlayerAttribute.defaultSensitivity;
         useOnPhone = new PlayerUseOnPhone(this);
         
         moveOnPC = new PlayerControlMoveOnPC(this);
@@ -87,6 +83,7 @@ public class PlayerInfo : MonoBehaviour
         // Created after the input handlers, so any handler that reads info.attribute in its
         // constructor sees the serialized instance, not this one.
         attribute = new PlayerAttribute(this);
+        attribute.sensitivity = PlayerAttribute.defaultSensitivity;
         bag = new PlayerBag(this);
         
         children = new List<GameObject>();
