@@ -1,6 +1,7 @@
 // The start: builds the game's scenes in code, as the engine would load them, and plays frames from
 // typed commands, one a line, until quit or the input's end.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -107,7 +108,7 @@ public static class Program
         new Vector3(x1 + (x2 - x1) * step / steps, y1 + (y2 - y1) * step / steps, 0);
 
     // Name, position, rotation, and the value of a Text, InputField or Slider, as an indented tree.
-    static void Show(System.Collections.Generic.IEnumerable<Transform> transforms, string indent)
+    static void Show(IEnumerable<Transform> transforms, string indent)
     {
         foreach (var t in transforms)
         {

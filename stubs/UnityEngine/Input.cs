@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine, not Unity's code: input, time, screen, log and the other static helpers.
 using System;
-using System.Linq;
 
 namespace UnityEngine
 {
