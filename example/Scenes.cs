@@ -138,6 +138,9 @@ public static class Scenes
         item.tag = "Object";
         var info = item.AddComponent<ObjectInfo>();
         (info.id, info.objectName) = (0, "Water");
+        // Its icon: no art, a blank sprite.
+        info.icon = item.AddComponent<Image>();
+        info.icon.sprite = new Sprite { name = "Water" };
         item.AddComponent<SphereCollider>().radius = 1;
         return item;
     }

@@ -9,9 +9,9 @@ public class EntityGenerate : MonoBehaviour
     private void Start()
     {
         percent = Mathf.Clamp(percent, 0, 100);
-        // Range gives 0 to 99 and the test is <=, so percent 30 spawns 31 times in 100.
+        // Range gives 0 to 99 and the test is <, so percent 30 spawns 30 times in 100.
         var r = Random.Range(0, 100);
-        if (r <= percent) Generate();
+        if (r < percent) Generate();
     }
 
     // Update is called once per frame

@@ -10,8 +10,8 @@ public class ObjectGenerate : MonoBehaviour
     {
         percent = Mathf.Clamp(percent, 0, 100);
         var r = Random.Range(0, 100);
-        // Range gives 0 to 99 with <=, so percent 0 still spawns once in 100.
-        if (r <= percent) Generate();
+        // Range gives 0 to 99 with <, so percent 0 never spawns.
+        if (r < percent) Generate();
     }
 
     // Update is called once per frame

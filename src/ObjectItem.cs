@@ -21,7 +21,7 @@ public class ObjectItem : MonoBehaviour
     {
         this.info = info;
         show.text = info.objectName;
-        icon = info.icon;
+        icon.sprite = info.icon.sprite;
     }
 
     public void Use()
@@ -31,6 +31,7 @@ public class ObjectItem : MonoBehaviour
         if (info.id == 0)
         {
             player.attribute.hp += 50;
+            player.bag.bag.Remove(info);
             Destroy(gameObject);
         }
     }

@@ -27,8 +27,9 @@ public class PlayerControlMoveOnPhone
             moveTouch = Function.GetNearestTouch(info.ui.move.transform.position);
             if (Input.GetTouch(moveTouch).position.x < Screen.width / 2)
             {
-                x = Input.GetTouch(moveTouch).position.x - info.ui.move.transform.position.x;
-                y = Input.GetTouch(moveTouch).position.y - info.ui.move.transform.position.y;
+                // The offset is taken from the stick's base, so a finger held still keeps moving.
+                x = Input.GetTouch(moveTouch).position.x - info.ui.move.transform.parent.position.x;
+                y = Input.GetTouch(moveTouch).position.y - info.ui.move.transform.parent.position.y;
                 //phone
                 if (info.isRun && info.isFull)
                 {

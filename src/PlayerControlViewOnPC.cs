@@ -25,10 +25,11 @@ public class PlayerControlViewOnPC
             finalPosition = Input.mousePosition;
             x = finalPosition.x - startPosition.x;
             y = finalPosition.y - startPosition.y;
-            // The pitch step per frame is clamped, not the total pitch.
+            // The step is clamped so that the total pitch stays within the head angles.
+            var pitch = Mathf.DeltaAngle(0, info.transform.localEulerAngles.x);
             info.gameObject.transform.Rotate(
-                Mathf.Clamp(-y * info.attribute.sensitivity * Time.deltaTime, -info.attribute.minHeadAngle,
-                    info.attribute.maxHeadAngle),
+                Mathf.Clamp(-y * info.attribute.sensitivity * Time.deltaTime, -info.attribute.minHeadAngle - pitch,
+                    info.attribute.maxHeadAngle - pitch),
                 x * info.attribute.sensitivity * Time.deltaTime, 0);
             startPosition = Input.mousePosition;
         }

@@ -43,9 +43,11 @@ public class PlayerControlViewOnPhone
                     finalPosition = Input.touches[controlTouch].position;
                     x = finalPosition.x - startPosition.x;
                     y = finalPosition.y - startPosition.y;
+                    // The step is clamped so that the total pitch stays within the head angles.
+                    var pitch = Mathf.DeltaAngle(0, info.transform.localEulerAngles.x);
                     info.gameObject.transform.Rotate(
-                        Mathf.Clamp(-y * info.attribute.sensitivity * Time.deltaTime, -info.attribute.minHeadAngle,
-                            info.attribute.maxHeadAngle),
+                        Mathf.Clamp(-y * info.attribute.sensitivity * Time.deltaTime, -info.attribute.minHeadAngle - pitch,
+                            info.attribute.maxHeadAngle - pitch),
                         x * info.attribute.sensitivity * Time.deltaTime, 0);
                     // Delta is taken per move event, from the last position.
                     startPosition = Input.touches[controlTouch].position;

@@ -13,15 +13,17 @@ public class UISettings : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Saving every frame applies edits immediately; float.Parse throws while a field is empty
-        // or not a number.
+        // Saving every frame applies edits immediately; a field that is empty or not a number
+        // keeps its last value.
         SaveSettings();
     }
 
     public void SaveSettings()
     {
-        PlayerAttribute.defaultSensitivity = float.Parse(sensitivity.text);
+        if (float.TryParse(sensitivity.text, out var value))
+            PlayerAttribute.defaultSensitivity = value;
         // Entered as a percentage: an input of 150 stores 1.5.
-        LevelData.size = float.Parse(levelSize.text) / 100;
+        if (float.TryParse(levelSize.text, out value))
+            LevelData.size = value / 100;
     }
 }

@@ -66,16 +66,17 @@ public class JobTests
     }
 
     [Fact]
-    public void SettingsReachThePlayerAndTheLevelAndAnEmptyFieldIsLogged()
+    public void SettingsReachThePlayerAndTheLevelAndAnEmptyFieldKeepsItsLastValue()
     {
         var log = new StringWriter();
         Console.SetError(log);
         Open();
         Play("type Sensitivity 40", "type LevelSize 150", "frames 1", "type Sensitivity", "type LevelSize 50",
             "frames 1", "button Level4", "frames 1");
-        Assert.Contains("FormatException", log.ToString());
+        Assert.DoesNotContain("FormatException", log.ToString());
         Assert.Equal(40, Player.attribute.sensitivity);
-        Assert.Equal(3, Children("Buildings").Length);
+        // The level size typed beside the empty field is kept all the same.
+        Assert.Single(Children("Buildings"));
     }
 
     [Fact]
@@ -151,10 +152,12 @@ public class JobTests
         Play(phone ? "touch 400 300 400 300 1" : "mouse 400 300", "frames 1");
         Assert.True(item == null);
         Assert.Equal("Water", Find("Slot(Clone)").GetComponentInChildren<Text>().text);
+        Assert.Equal("Water", Find("Slot(Clone)").GetComponent<Image>().sprite.name);
         Player.attribute.hp = 30;
         Play("button Slot(Clone)");
         Assert.Equal(80, Player.attribute.hp, 1);
         Assert.Null(GameObject.Find("Slot(Clone)"));
+        Assert.Null(Player.bag.GetItemIndex(0));
     }
 
     [Fact]
@@ -169,6 +172,9 @@ public class JobTests
         Assert.Equal(75, body.position.z, 1);
         Play("drag 400 300 500 300 10");
         Assert.Equal(50, body.localEulerAngles.y, 1);
+        // A long drag down tilts the view no further than the head angle.
+        Play("drag 400 300 400 0 10");
+        Assert.Equal(50, body.localEulerAngles.x, 1);
     }
 
     [Fact]
@@ -178,10 +184,15 @@ public class JobTests
         var body = Player.transform;
         Play("touch 100 100 100 200 10");
         Assert.Equal(11, body.position.z, 1);
+        // A finger held still off the stick's centre keeps walking.
+        Play("touch 100 130 100 130 10");
+        Assert.Equal(23, body.position.z, 1);
         Play("button Run", "touch 100 100 100 200 10");
-        Assert.Equal(33, body.position.z, 1);
+        Assert.Equal(45, body.position.z, 1);
         Play("touch 500 300 600 300 10");
         Assert.Equal(50, body.localEulerAngles.y, 1);
+        Play("touch 500 300 500 0 10");
+        Assert.Equal(50, body.localEulerAngles.x, 1);
     }
 
     [Fact]

@@ -187,6 +187,10 @@ namespace UnityEngine
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }
 
+    public class Sprite : Object
+    {
+    }
+
     [AttributeUsage(AttributeTargets.Field)]
     public class HeaderAttribute : Attribute
     {

@@ -12,6 +12,7 @@ namespace UnityEngine.UI
 
     public class Image : Component
     {
+        public Sprite sprite;
     }
 
     public class Slider : Component
