@@ -24,30 +24,30 @@ public class CreateL0 : LevelCreate
             var index = Random.Range(0, 3);
             if (index == 0 || index == 1)
             {
-                var a = CreateBuilding(wall, indexX, indexZ);
+                var building = CreateBuilding(wall, indexX, indexZ);
                 if (size == Mathf.Abs(indexX))
                 {
-                    ToBorder(a);
+                    ToBorder(building);
                     // An edge wall is swapped for borders; SetName below still works since Destroy
                     // is deferred.
-                    Destroy(a);
+                    Destroy(building);
                 }
                 else if (size == Mathf.Abs(indexZ))
                 {
-                    ToBorder(a);
-                    Destroy(a);
+                    ToBorder(building);
+                    Destroy(building);
                 }
 
-                Function.SetName(a);
+                Function.SetName(building);
             }
 
             if (index == 2)
             {
-                var a = CreateBuilding(air, indexX, indexZ);
+                var building = CreateBuilding(air, indexX, indexZ);
                 if (size == Mathf.Abs(indexX))
-                    ToBorder(a);
-                else if (size == Mathf.Abs(indexZ)) ToBorder(a);
-                Function.SetName(a);
+                    ToBorder(building);
+                else if (size == Mathf.Abs(indexZ)) ToBorder(building);
+                Function.SetName(building);
             }
         }
     }
@@ -69,17 +69,17 @@ public class CreateL0 : LevelCreate
         return selectObject;
     }
 
-    private void ToBorder(GameObject gameObject)
+    private void ToBorder(GameObject building)
     {
         // 生成界限
-        var r = Instantiate(border);
-        r.transform.position = gameObject.transform.position;
+        var front = Instantiate(border);
+        front.transform.position = building.transform.position;
         // 生成符号界限
-        var r2 = Instantiate(border);
+        var behind = Instantiate(border);
         // Mirror through the origin to close the side the loop never reaches.
-        r2.transform.position = -gameObject.transform.position;
+        behind.transform.position = -building.transform.position;
         // 命名
-        Function.SetName(r);
-        Function.SetName(r2);
+        Function.SetName(front);
+        Function.SetName(behind);
     }
 }

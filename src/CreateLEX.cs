@@ -16,19 +16,19 @@ public class CreateLEX : LevelCreate
             selectObject = Instantiate(part, new Vector3(i * distance, 0, 0), Quaternion.identity);
             if (i == 0)
             {
-                var a = Instantiate(border);
-                a.transform.parent = selectObject.transform;
-                a.transform.localPosition = new Vector3(-0.5f, 15, 0);
+                var firstBorder = Instantiate(border);
+                firstBorder.transform.parent = selectObject.transform;
+                firstBorder.transform.localPosition = new Vector3(-0.5f, 15, 0);
                 // The first border keeps its shape but loses its exit, so only the far end changes
                 // level.
-                Destroy(a.GetComponent<InOrOut>());
+                Destroy(firstBorder.GetComponent<InOrOut>());
             }
         }
 
         // Goes on the last segment, which is still held in selectObject after the loop.
-        var aa = Instantiate(border);
-        aa.transform.parent = selectObject.transform;
-        aa.transform.localPosition = new Vector3(0.5f, 15, 0);
+        var lastBorder = Instantiate(border);
+        lastBorder.transform.parent = selectObject.transform;
+        lastBorder.transform.localPosition = new Vector3(0.5f, 15, 0);
     }
 
     // Update is called once per frame

@@ -27,11 +27,11 @@ public static class Function
     /// <summary>
     /// Destroy is deferred, so the children are still counted until the frame ends.
     /// </summary>
-    public static GameObject RemoveAllChildren(GameObject game)
+    public static GameObject RemoveAllChildren(GameObject parent)
     {
-        var children = game.transform.childCount;
-        for (var i = 0; i < children; i++) Object.Destroy(game.transform.GetChild(i).gameObject);
-        return game;
+        var children = parent.transform.childCount;
+        for (var i = 0; i < children; i++) Object.Destroy(parent.transform.GetChild(i).gameObject);
+        return parent;
     }
 
     /// <summary>
@@ -63,19 +63,19 @@ public static class Function
     {
         if (Input.touchCount > 0)
         {
-            var max = Vector3.Distance(Input.GetTouch(0).position, position);
-            var r = 0;
+            var nearest = Vector3.Distance(Input.GetTouch(0).position, position);
+            var index = 0;
             for (var i = 0; i < Input.touchCount; i++)
             {
-                var temp = Vector3.Distance(Input.GetTouch(i).position, position);
-                if (max > temp)
+                var distance = Vector3.Distance(Input.GetTouch(i).position, position);
+                if (nearest > distance)
                 {
-                    max = temp;
-                    r = i;
+                    nearest = distance;
+                    index = i;
                 }
             }
 
-            return r;
+            return index;
         }
 
         return 0;

@@ -21,9 +21,9 @@ public class ObjectGenerate : MonoBehaviour
 
     public void Generate()
     {
-        var entity = Instantiate(smiler);
-        entity.transform.parent = GameObject.Find("Objects").transform;
-        entity.transform.position = transform.position;
+        var item = Instantiate(smiler);
+        item.transform.parent = GameObject.Find("Objects").transform;
+        item.transform.position = transform.position;
         // Needs an Objects root; the item takes the spawner's place and the spawner is removed.
         Destroy(gameObject);
         Debug.Log("Generate");

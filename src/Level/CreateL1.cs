@@ -46,20 +46,18 @@ namespace Level
                     if (i == size - 1)
                         end = selectObject;
                 }
-                GameObject border;
-                border = CreateBuilding(this.border);
-                GameObject border1;
-                border1 = CreateBuilding(this.border);
+                GameObject startBorder = CreateBuilding(border);
+                GameObject endBorder = CreateBuilding(border);
                 
                 // Each end wall is parented to an end building, so its offsets below are in that
                 // building's local space.
-                border.transform.parent = start.transform;
-                border1.transform.parent = end.transform;
+                startBorder.transform.parent = start.transform;
+                endBorder.transform.parent = end.transform;
                 
                 // The two walls take opposite z offsets, placing them on the outer faces of the
                 // row.
-                border.transform.localPosition = new Vector3(0, 20, 0.5f);
-                border1.transform.localPosition = new Vector3(0, 20, -0.5f);
+                startBorder.transform.localPosition = new Vector3(0, 20, 0.5f);
+                endBorder.transform.localPosition = new Vector3(0, 20, -0.5f);
             }
 
             GameObject CreateBuilding(GameObject selector)

@@ -44,20 +44,18 @@ namespace Level
                     if (i == size - 1)
                         end = selectObject;
                 }
-                GameObject border;
-                border = CreateBuilding(this.border);
-                GameObject border1;
-                border1 = CreateBuilding(this.border);
+                GameObject startBorder = CreateBuilding(border);
+                GameObject endBorder = CreateBuilding(border);
                 // Local offsets below are relative to each end building's transform and scale.
-                border.transform.parent = start.transform;
-                border1.transform.parent = end.transform;
+                startBorder.transform.parent = start.transform;
+                endBorder.transform.parent = end.transform;
                 // The offsets differ in size, -0.57 against 0.84, so the walls sit at unequal
                 // distances from their buildings' pivots.
-                border.transform.localPosition = new Vector3(-0.57f, 10, 0);
-                border1.transform.localPosition = new Vector3(0.84f, 10, 0);
+                startBorder.transform.localPosition = new Vector3(-0.57f, 10, 0);
+                endBorder.transform.localPosition = new Vector3(0.84f, 10, 0);
                 // A thin x scale turns the border prefab into a flat wall across the row's end.
-                border.transform.localScale = new Vector3(0.01f, 20, 10);
-                border1.transform.localScale = new Vector3(0.01f, 20, 10);
+                startBorder.transform.localScale = new Vector3(0.01f, 20, 10);
+                endBorder.transform.localScale = new Vector3(0.01f, 20, 10);
             }
 
             GameObject CreateBuilding(GameObject selector)
