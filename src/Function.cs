@@ -37,7 +37,7 @@ public static class Function
     /// <summary>
     /// Clamps to -1..1; 3.2 becomes 1 and -0.4 stays -0.4.
     /// </summary>
-    public static float In01(float value)
+    public static float InMinusOneToOne(float value)
     {
         if (value > 1)
             return 1;
@@ -46,7 +46,7 @@ public static class Function
         return value;
     }
 
-    public static float In01(int value)
+    public static float InMinusOneToOne(int value)
     {
         if (value > 1)
             return 1;

@@ -33,13 +33,13 @@ public class PlayerControlMoveOnPhone
                 //phone
                 if (info.isRun && info.isFull)
                 {
-                    // A dead zone of 5 pixels; In01 turns the offset into -1..1, so any larger
-                    // offset gives full speed.
+                    // A dead zone of 5 pixels; InMinusOneToOne turns the offset into -1..1, so any
+                    // larger offset gives full speed.
                     if (Mathf.Abs(y) > 5)
-                        info.move.Move(info.transform.forward * Function.In01(y) * info.attribute.moveSpeed *
+                        info.move.Move(info.transform.forward * Function.InMinusOneToOne(y) * info.attribute.moveSpeed *
                                        Time.deltaTime * 2);
                     if (Mathf.Abs(x) > 5)
-                        info.move.Move(info.transform.right * Function.In01(x) * info.attribute.moveSpeed *
+                        info.move.Move(info.transform.right * Function.InMinusOneToOne(x) * info.attribute.moveSpeed *
                                        Time.deltaTime * 2);
                     // Running drains stamina by 5 per second times state.
                     info.attribute.muscle -= Time.deltaTime * info.attribute.state * 5;
@@ -47,10 +47,10 @@ public class PlayerControlMoveOnPhone
                 else
                 {
                     if (Mathf.Abs(y) > 5)
-                        info.move.Move(info.transform.forward * Function.In01(y) * info.attribute.moveSpeed *
+                        info.move.Move(info.transform.forward * Function.InMinusOneToOne(y) * info.attribute.moveSpeed *
                                        Time.deltaTime);
                     if (Mathf.Abs(x) > 5)
-                        info.move.Move(info.transform.right * Function.In01(x) * info.attribute.moveSpeed *
+                        info.move.Move(info.transform.right * Function.InMinusOneToOne(x) * info.attribute.moveSpeed *
                                        Time.deltaTime);
                 }
 

@@ -15,14 +15,14 @@ public class RuleTests
     }
 
     [Fact]
-    public void In01ClampsToMinusOneToOne()
+    public void InMinusOneToOneClampsTheValue()
     {
-        Assert.Equal(1, Function.In01(3.2f));
-        Assert.Equal(-0.4f, Function.In01(-0.4f));
-        Assert.Equal(-1, Function.In01(-7f));
-        Assert.Equal(1, Function.In01(60));
-        Assert.Equal(-1, Function.In01(-3));
-        Assert.Equal(0, Function.In01(0));
+        Assert.Equal(1, Function.InMinusOneToOne(3.2f));
+        Assert.Equal(-0.4f, Function.InMinusOneToOne(-0.4f));
+        Assert.Equal(-1, Function.InMinusOneToOne(-7f));
+        Assert.Equal(1, Function.InMinusOneToOne(60));
+        Assert.Equal(-1, Function.InMinusOneToOne(-3));
+        Assert.Equal(0, Function.InMinusOneToOne(0));
     }
 
     [Fact]
