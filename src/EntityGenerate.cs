@@ -10,8 +10,7 @@ public class EntityGenerate : MonoBehaviour
     {
         percent = Mathf.Clamp(percent, 0, 100);
         // Range gives 0 to 99 and the test is <, so percent 30 spawns 30 times in 100.
-        var r = Random.Range(0, 100);
-        if (r < percent) Generate();
+        if (Random.Range(0, 100) < percent) Generate();
     }
 
     // Update is called once per frame

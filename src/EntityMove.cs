@@ -25,8 +25,7 @@ public class EntityMove
             // seePlayer is reset right after it is read, so it only lasts one frame.
             if (!info.seePlayer)
             {
-                var randomI = Random.Range(0, 2);
-                switch (randomI)
+                switch (Random.Range(0, 2))
                 {
                     case 0:
                         // Integer Random.Range leaves out the max, so the factor is -1 or 0.

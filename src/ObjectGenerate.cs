@@ -9,9 +9,8 @@ public class ObjectGenerate : MonoBehaviour
     public void Start()
     {
         percent = Mathf.Clamp(percent, 0, 100);
-        var r = Random.Range(0, 100);
         // Range gives 0 to 99 with <, so percent 0 never spawns.
-        if (r < percent) Generate();
+        if (Random.Range(0, 100) < percent) Generate();
     }
 
     // Update is called once per frame

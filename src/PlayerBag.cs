@@ -47,7 +47,7 @@ public class PlayerBag
     {
         var ok = false;
         var index = 0;
-        for (; index < bag.ToArray().Length; index++)
+        for (; index < bag.Count; index++)
             if (bag[index].id == id)
             {
                 ok = true;

@@ -260,6 +260,6 @@ public class PlayerUI
         hour = (int)Time.time / 3600;
         minute = (int)(Time.time - hour * 3600) / 60;
         second =  (int)Time.time % 60;
-        time.text = week + hour.ToString() + ":" + minute.ToString() + " " + second.ToString();
+        time.text = week + hour + ":" + minute + " " + second;
     }
 }
