@@ -3,7 +3,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The rules that the jobs rest on and that need no scene.
+// The rules that play rests on and that need no scene.
 public class RuleTests
 {
     [Fact]

@@ -6,8 +6,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job, played through the example's scenes and commands as a user would type them.
-public class JobTests
+// What the game does, played through the example's scenes and commands as a user would type them.
+public class PlayTests
 {
     static readonly string[] buttons = { "Level0", "Level1", "Level2", "Level3", "Level4", "LevelEX" };
 
@@ -228,7 +228,7 @@ public class JobTests
         Assert.True(wall == null);
     }
 
-    // The mends of the places where the scripts' parts did not meet.
+    // Settings and keys that reach the player and the level.
     [Fact]
     public void TheSensitivityTypedInSettingsTurnsTheViewAsFar()
     {
